@@ -1,0 +1,43 @@
+using System;
+using Microsoft.Phone.UserData;
+using GB2312;
+
+namespace LazySMS
+{
+    /// <summary>
+    /// A contact as shown in the selection list, with the check state bound to its checkbox.
+    /// </summary>
+    public class Person
+    {
+        private string m_DiaplayName;
+        public string DisplayName
+        {
+            set { m_DiaplayName = value; }
+            get { return m_DiaplayName; }
+        }
+
+        private ContactPhoneNumber m_PhoneNumber;
+        public ContactPhoneNumber PhoneNumber
+        {
+            set { m_PhoneNumber = value; }
+            get { return m_PhoneNumber; }
+        }
+
+        private bool m_IsChecked;
+        public bool IsChecked
+        {
+            set { m_IsChecked = value; }
+            get { return m_IsChecked; }
+        }
+
+        /// <summary>
+        /// Returns the lower-cased spelling code of the display name. It must match a group key
+        /// built in SelectContacts, "#" or a-z, or the lookup there throws.
+        /// </summary>
+        public static string GetFirstNameKey(Person person)
+        {
+            string firstName = FirstLetterHelper.GetCharSpellCode(person.DisplayName);
+            return firstName.ToLower();
+        }
+    }
+}
