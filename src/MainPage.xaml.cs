@@ -23,7 +23,7 @@ namespace LazySMS
             InitializeComponent();
             try
             {
-                // Must run before any DBObject use, since the queries below read the copied
+                // Must run before any DBObject use, since the queries below read the copied or created
                 // database file.
                 DataAccess.MoveDatabase();
                 // 通过LayoutRoot中的资源键ResourceKey加载我们定义的菜单
