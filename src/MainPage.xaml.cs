@@ -23,8 +23,8 @@ namespace LazySMS
             InitializeComponent();
             try
             {
-                // Must run before any DBObject use, since the queries below read the copied or created
-                // database file.
+                // Must run before any DBObject use, since the queries below read the database file
+                // it copies or creates.
                 DataAccess.MoveDatabase();
                 // 通过LayoutRoot中的资源键ResourceKey加载我们定义的菜单
                 this.ApplicationBar = LayoutRoot.Resources["CommonlyAppBar"] as IApplicationBar;
