@@ -35,16 +35,18 @@ namespace LazySMS
                 // Convert.ToInt32 throws FormatException when the parameter is not a number.
                 m_ID = Convert.ToInt32(NavigationContext.QueryString["ID"]);
 
-                Database db = DataAccess.DBObject;
-                var query = from m in db.SMS
-                            where m.ID == m_ID
-                            select m;
-
-                // ID is the primary key, so at most one row matches. If none matches, the box
-                // keeps its placeholder text.
-                foreach (var sms in query)
+                using (Database db = DataAccess.DBObject)
                 {
-                    txtSMS.Text = sms.Content;
+                    var query = from m in db.SMS
+                                where m.ID == m_ID
+                                select m;
+
+                    // ID is the primary key, so at most one row matches. If none matches, the box
+                    // keeps its placeholder text.
+                    foreach (var sms in query)
+                    {
+                        txtSMS.Text = sms.Content;
+                    }
                 }
             }
         }
@@ -57,34 +59,35 @@ namespace LazySMS
             }
             else
             {
-                Database db = DataAccess.DBObject;
-
-                if (m_ID == -1)
+                using (Database db = DataAccess.DBObject)
                 {
-                    SMS sms = new SMS();
-                    sms.Content = txtSMS.Text;
-                    // Type 0 files the message with the user's own texts rather than a festival
-                    // set.
-                    sms.Type = 0;
-                    db.SMS.InsertOnSubmit(sms);
-                    // m_ID stays -1 after an insert, so every later save on this page adds another
-                    // new row.
-                    txtSMS.Revort();
-                }
-                else
-                {
-                    var query = from m in db.SMS
-                                where m.ID == m_ID
-                                select m;
-                    foreach (var sms in query)
+                    if (m_ID == -1)
                     {
+                        SMS sms = new SMS();
                         sms.Content = txtSMS.Text;
+                        // Type 0 files the message with the user's own texts rather than a festival
+                        // set.
+                        sms.Type = 0;
+                        db.SMS.InsertOnSubmit(sms);
+                        // m_ID stays -1 after an insert, so every later save on this page adds another
+                        // new row.
+                        txtSMS.Revort();
                     }
-                }
+                    else
+                    {
+                        var query = from m in db.SMS
+                                    where m.ID == m_ID
+                                    select m;
+                        foreach (var sms in query)
+                        {
+                            sms.Content = txtSMS.Text;
+                        }
+                    }
 
-                // Inserts and edits reach the database only here. This is also where a new row
-                // receives its ID.
-                db.SubmitChanges();
+                    // Inserts and edits reach the database only here. This is also where a new row
+                    // receives its ID.
+                    db.SubmitChanges();
+                }
 
                 m_MessageBox.Show("保存成功！");
             }

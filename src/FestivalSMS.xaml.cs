@@ -30,17 +30,20 @@ namespace LazySMS
 
             ApplicationTitle.Text = NavigationContext.QueryString["Festival"] + "短信";
 
-            var query = from m in DataAccess.DBObject.SMS
-                        where m.Type == id
-                        select m;
-
             // Rows are copied into SMSInfo items, so the list is bound to plain objects rather
             // than LINQ to SQL entities.
             List<SMSInfo> list = new List<SMSInfo>();
 
-            foreach (var sms in query)
+            using (Database db = DataAccess.DBObject)
             {
-                list.Add(new SMSInfo() { Msg = sms.Content, ID = sms.ID });
+                var query = from m in db.SMS
+                            where m.Type == id
+                            select m;
+
+                foreach (var sms in query)
+                {
+                    list.Add(new SMSInfo() { Msg = sms.Content, ID = sms.ID });
+                }
             }
 
             SMS.ItemsSource = list;
@@ -52,7 +55,7 @@ namespace LazySMS
             // SelectedItem is null when the selection is cleared, and that case is ignored.
             if (info != null)
             {
-                NavigationService.Navigate(new Uri(string.Format("/SelectContacts.xaml?Msg={0}", info.Msg), UriKind.Relative));
+                NavigationService.Navigate(new Uri(string.Format("/SelectContacts.xaml?Msg={0}", Uri.EscapeDataString(info.Msg ?? string.Empty)), UriKind.Relative));
             }
         }
     }

@@ -56,12 +56,15 @@ namespace LazySMS
         {
             // Only messages with Type 0 are listed here. Other type values are not shown on this
             // page.
-            var smss = from m in DataAccess.DBObject.SMS where m.Type == 0 select m;
-
             List<SMSInfo> infos = new List<SMSInfo>();
-            foreach (SMS sms in smss)
+            using (Database db = DataAccess.DBObject)
             {
-                infos.Add(new SMSInfo() { Msg = sms.Content, ID = sms.ID });
+                var smss = from m in db.SMS where m.Type == 0 select m;
+
+                foreach (SMS sms in smss)
+                {
+                    infos.Add(new SMSInfo() { Msg = sms.Content, ID = sms.ID });
+                }
             }
 
             this.SMS.ItemsSource = infos;
@@ -69,20 +72,23 @@ namespace LazySMS
 
         private void LoadFestivalList()
         {
-            var festivals = from m in DataAccess.DBObject.Festival select m;
-
-            foreach (var festival in festivals)
+            using (Database db = DataAccess.DBObject)
             {
-                HubTile hubTile = new HubTile();
-                hubTile.Title = festival.Name;
-                hubTile.GroupTag = "festival";
-                // The festival ID is kept in Tag and parsed back in hubTile_Tap.
-                hubTile.Tag = festival.ID;
-                hubTile.Background = Application.Current.Resources["tileBack"] as SolidColorBrush;
+                var festivals = from m in db.Festival select m;
 
-                hubTile.Margin = new Thickness(12, 12, 0, 0);
-                hubTile.Tap += new EventHandler<System.Windows.Input.GestureEventArgs>(hubTile_Tap);
-                wrapPanel.Children.Add(hubTile);
+                foreach (var festival in festivals)
+                {
+                    HubTile hubTile = new HubTile();
+                    hubTile.Title = festival.Name;
+                    hubTile.GroupTag = "festival";
+                    // The festival ID is kept in Tag and parsed back in hubTile_Tap.
+                    hubTile.Tag = festival.ID;
+                    hubTile.Background = Application.Current.Resources["tileBack"] as SolidColorBrush;
+
+                    hubTile.Margin = new Thickness(12, 12, 0, 0);
+                    hubTile.Tap += new EventHandler<System.Windows.Input.GestureEventArgs>(hubTile_Tap);
+                    wrapPanel.Children.Add(hubTile);
+                }
             }
         }
 
@@ -93,9 +99,8 @@ namespace LazySMS
                 HubTile hubTile = sender as HubTile;
                 int id = Convert.ToInt32(hubTile.Tag);
 
-                // The title is put into the query string unescaped, so names with & or = would
-                // split the parameters.
-                NavigationService.Navigate(new Uri(string.Format("/FestivalSMS.xaml?ID={0}&Festival={1}", id, hubTile.Title), UriKind.Relative));
+                // The title is escaped so that names with & or = don't split the parameters.
+                NavigationService.Navigate(new Uri(string.Format("/FestivalSMS.xaml?ID={0}&Festival={1}", id, Uri.EscapeDataString(hubTile.Title ?? string.Empty)), UriKind.Relative));
             }
         }
 
@@ -172,17 +177,18 @@ namespace LazySMS
 
                 // Query and delete use the same context instance. Entities from another context
                 // cannot be deleted by this one.
-                Database db = DataAccess.DBObject;
-
-                var smss = from m in db.SMS where m.ID == id select m;
-
-                foreach (SMS sms in smss)
+                using (Database db = DataAccess.DBObject)
                 {
-                    db.SMS.DeleteOnSubmit(sms);
+                    var smss = from m in db.SMS where m.ID == id select m;
+
+                    foreach (SMS sms in smss)
+                    {
+                        db.SMS.DeleteOnSubmit(sms);
+                    }
+                    // Nothing is written until SubmitChanges is called. After that, the list is
+                    // reloaded from a new context.
+                    db.SubmitChanges();
                 }
-                // Nothing is written until SubmitChanges is called. After that, the list is
-                // reloaded from a new context.
-                db.SubmitChanges();
 
                 LoadData();
             }
