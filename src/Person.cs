@@ -9,11 +9,11 @@ namespace LazySMS
     /// </summary>
     public class Person
     {
-        private string m_DiaplayName;
+        private string m_DisplayName;
         public string DisplayName
         {
-            set { m_DiaplayName = value; }
-            get { return m_DiaplayName; }
+            set { m_DisplayName = value; }
+            get { return m_DisplayName; }
         }
 
         private ContactPhoneNumber m_PhoneNumber;
