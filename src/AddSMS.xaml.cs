@@ -71,7 +71,7 @@ namespace LazySMS
                         db.SMS.InsertOnSubmit(sms);
                         // m_ID stays -1 after an insert, so every later save on this page adds another
                         // new row.
-                        txtSMS.Revort();
+                        txtSMS.Revert();
                     }
                     else
                     {

@@ -68,7 +68,7 @@ namespace LazySMS
         /// <summary>
         /// Restores the placeholder, so IsEmpty is true again after a save.
         /// </summary>
-        public void Revort()
+        public void Revert()
         {
             Text = DefaultText;
         }
