@@ -67,9 +67,8 @@ namespace LazySMS
 
                         foreach(Person p in people)
                         {
-                            person=p;
                             // The indexer throws KeyNotFoundException for any key outside "#a-z".
-                            groups[Person.GetFirstNameKey(person)].Add(person);
+                            groups[Person.GetFirstNameKey(p)].Add(p);
                         }
 
                         // The empty footer leaves room so the last rows are not hidden under the
@@ -155,7 +154,7 @@ namespace LazySMS
                         shortenByRotation.KeyFrames.Add(endKeyframe);
 
                         Storyboard.SetTargetProperty(shortenByRotation, new PropertyPath(PlaneProjection.RotationXProperty));
-                        Storyboard.SetTarget(shortenByRotation, (border).Projection);
+                        Storyboard.SetTarget(shortenByRotation, border.Projection);
                         storyboard.Children.Add(shortenByRotation);
                     }
                 }
@@ -206,7 +205,7 @@ namespace LazySMS
                             shortenByRotation.KeyFrames.Add(endKeyframe);
 
                             Storyboard.SetTargetProperty(shortenByRotation, new PropertyPath(PlaneProjection.RotationXProperty));
-                            Storyboard.SetTarget(shortenByRotation, (border).Projection);
+                            Storyboard.SetTarget(shortenByRotation, border.Projection);
                             storyboard.Children.Add(shortenByRotation);
                         }
                     }
