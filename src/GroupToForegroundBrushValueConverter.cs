@@ -15,21 +15,21 @@ namespace LazySMS
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            PeopleInGroup p = value as PeopleInGroup;
-            object o = null;
-            if (p != null)
+            PeopleInGroup group = value as PeopleInGroup;
+            object fore = null;
+            if (group != null)
             {
-                if (p.Count == 0)
+                if (group.Count == 0)
                 {
-                    o = (SolidColorBrush)Application.Current.Resources["PhoneDisabledBrush"];
+                    fore = (SolidColorBrush)Application.Current.Resources["PhoneDisabledBrush"];
                 }
                 else
                 {
-                    o = new SolidColorBrush(Colors.White);
+                    fore = new SolidColorBrush(Colors.White);
                 }
             }
             // Any value that is not a PeopleInGroup, including null, yields null.
-            return o;
+            return fore;
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
